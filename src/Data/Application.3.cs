@@ -1,0 +1,31 @@
+using EvlaTo.Models.View;
+using System.Text.Json;
+
+namespace EvlaTo.Data
+{
+    internal partial class Application
+    {
+        /// <summary>
+        /// Throws on any status code that is not a success code; the unused local list is never
+        /// returned.
+        /// </summary>
+        public async Task<List<TalentoVw>> ListaTalento()
+        {
+            var ListaTalento = new List<TalentoVw>();
+
+            string requestUri = Servidor + "ListaTalento";
+
+            HttpClient client = new HttpClient();
+
+            var response = await client.GetAsync(requestUri);
+            response.EnsureSuccessStatusCode();
+            var pageContents = response.Content.ReadAsStringAsync().Result;
+
+            // JSON names must match TalentoVw property names exactly; Fotografia is expected as a
+            // base64 string.
+            var ListaTalentoSerialized = JsonSerializer.Deserialize<List<TalentoVw>>(pageContents);
+
+            return ListaTalentoSerialized;
+        }
+    }
+}

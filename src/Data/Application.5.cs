@@ -1,0 +1,28 @@
+using EvlaTo.Models.View;
+using System.Text.Json;
+
+namespace EvlaTo.Data
+{
+    internal partial class Application
+    {
+        /// <summary>
+        /// Throws on a status code that is not a success code; imagery arrives as base64 in the
+        /// JSON.
+        /// </summary>
+        public async Task<List<AnuncianteVw>> ListaAnuncios()
+        {
+            var ListaAnuncios = new List<AnuncianteVw>();
+
+            string requestUri = Servidor + "ListaAnuncios";
+
+            HttpClient client = new HttpClient();
+
+            var response = await client.GetAsync(requestUri);
+            response.EnsureSuccessStatusCode();
+            var pageContents = response.Content.ReadAsStringAsync().Result;
+            var ListaAnunciosSerialized = JsonSerializer.Deserialize<List<AnuncianteVw>>(pageContents);
+
+            return ListaAnunciosSerialized;
+        }
+    }
+}

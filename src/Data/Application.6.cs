@@ -1,0 +1,28 @@
+using EvlaTo.Models.View;
+using System.Text.Json;
+
+namespace EvlaTo.Data
+{
+    internal partial class Application
+    {
+        /// <summary>
+        /// Same request pattern as the other lists: a status code that is not a success code
+        /// throws, and JSON null returns null.
+        /// </summary>
+        public async Task<List<EventoVw>> ListaEventos()
+        {
+            var ListaEventos = new List<EventoVw>();
+
+            string requestUri = Servidor + "ListaEventos";
+
+            HttpClient client = new HttpClient();
+
+            var response = await client.GetAsync(requestUri);
+            response.EnsureSuccessStatusCode();
+            var pageContents = response.Content.ReadAsStringAsync().Result;
+            var ListaEventosSerialized = JsonSerializer.Deserialize<List<EventoVw>>(pageContents);
+
+            return ListaEventosSerialized;
+        }
+    }
+}

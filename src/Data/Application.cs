@@ -1,0 +1,31 @@
+using EvlaTo.Models.View;
+using System.Text.Json;
+
+namespace EvlaTo.Data
+{
+    internal partial class Application
+    {
+        /// <summary>
+        /// Any status code other than a success code throws HttpRequestException. The new List is
+        /// never returned; a JSON body of null yields null.
+        /// </summary>
+        public async Task<List<NoticiaVw>> ListaNoticias()
+        {
+            var ListaNoticias = new List<NoticiaVw>();
+
+            string requestUri = Servidor + "ListaNoticias";
+
+            HttpClient client = new HttpClient();
+
+            var response = await client.GetAsync(requestUri);
+            response.EnsureSuccessStatusCode();
+            var pageContents = response.Content.ReadAsStringAsync().Result;
+            // Matching is case-sensitive by default, so JSON property names must match the
+            // property names exactly.
+            var ListaNoticiasSerialized = JsonSerializer.Deserialize<List<NoticiaVw>>(pageContents);
+
+            return ListaNoticiasSerialized;
+
+        }
+    }
+}
