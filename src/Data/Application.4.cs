@@ -8,8 +8,8 @@ namespace EvlaTo.Data
     {
         /// <summary>
         /// The base address must end with "/" because the endpoint names are appended by plain
-        /// concatenation.
+        /// concatenation. The environment variable EVLATO_SERVIDOR overrides the default.
         /// </summary>
-        private string Servidor = "https://www.emisora.example/App/";
+        private string Servidor = Environment.GetEnvironmentVariable("EVLATO_SERVIDOR") ?? "https://www.emisora.example/App/";
     }
 }
