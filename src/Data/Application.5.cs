@@ -15,9 +15,9 @@ namespace EvlaTo.Data
 
             string requestUri = Servidor + "ListaAnuncios";
 
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
 
-            var response = await client.GetAsync(requestUri);
+            using var response = await client.GetAsync(requestUri);
             response.EnsureSuccessStatusCode();
             var pageContents = response.Content.ReadAsStringAsync().Result;
             var ListaAnunciosSerialized = JsonSerializer.Deserialize<List<AnuncianteVw>>(pageContents);

@@ -75,7 +75,7 @@ namespace EvlaTo.Pages
                         __builder.AddAttribute(23, "class", "tab-pane fade " + (Dia.Id == Model.DiaHoyId ? "show active" : ""));
                         __builder.AddAttribute(24, "id", IdPanelDia);
                         __builder.AddAttribute(25, "role", "tabpanel");
-                        __builder.AddAttribute(26, "aria-labelledby", "contact-tab");
+                        __builder.AddAttribute(26, "aria-labelledby", PanelDia);
 
                         // Shows whose DiaId matches no day in ListaDias are never rendered.
                         foreach (var Programa in Model.ListaProgramas.Where(ls => ls.DiaId == Dia.Id).OrderBy(lst => lst.HoraInicio).ToList())
