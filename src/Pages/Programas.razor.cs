@@ -37,7 +37,7 @@ namespace EvlaTo.Pages
                         // The button id uses the "tab" prefix and the pane id uses the "panel"
                         // prefix, so both stay unique per day; data-bs-target and aria-controls
                         // must match the pane id built in the second loop.
-                        var PanelDia = $"tab{Dia.Id}";
+                        var IdTabDia = $"tab{Dia.Id}";
                         var IdPanelDia = $"panel{Dia.Id}";
 
                         __builder.OpenElement(6, "li");
@@ -47,7 +47,7 @@ namespace EvlaTo.Pages
                         // Exactly one tab is active only if DiaHoyId matches one Dia.Id; if none
                         // match, no tab or pane is shown as active.
                         __builder.AddAttribute(10, "class", "nav-link " + (Dia.Id == Model.DiaHoyId ? "active" : ""));
-                        __builder.AddAttribute(11, "id", PanelDia);
+                        __builder.AddAttribute(11, "id", IdTabDia);
                         __builder.AddAttribute(12, "data-bs-toggle", "tab");
                         __builder.AddAttribute(13, "data-bs-target", "#" + IdPanelDia);
                         __builder.AddAttribute(14, "type", "button");
@@ -68,14 +68,14 @@ namespace EvlaTo.Pages
                     // lines up with its button.
                     foreach(var Dia in Model.ListaDias)
                     {
-                        var PanelDia = $"tab{Dia.Id}";
+                        var IdTabDia = $"tab{Dia.Id}";
                         var IdPanelDia = $"panel{Dia.Id}";
 
                         __builder.OpenElement(22, "div");
                         __builder.AddAttribute(23, "class", "tab-pane fade " + (Dia.Id == Model.DiaHoyId ? "show active" : ""));
                         __builder.AddAttribute(24, "id", IdPanelDia);
                         __builder.AddAttribute(25, "role", "tabpanel");
-                        __builder.AddAttribute(26, "aria-labelledby", PanelDia);
+                        __builder.AddAttribute(26, "aria-labelledby", IdTabDia);
 
                         // Shows whose DiaId matches no day in ListaDias are never rendered.
                         foreach (var Programa in Model.ListaProgramas.Where(ls => ls.DiaId == Dia.Id).OrderBy(lst => lst.HoraInicio).ToList())
