@@ -11,8 +11,6 @@ namespace EvlaTo.Data
         /// </summary>
         public async Task<List<AnuncianteVw>> ListaAnuncios()
         {
-            var ListaAnuncios = new List<AnuncianteVw>();
-
             string requestUri = Servidor + "ListaAnuncios";
 
             using HttpClient client = new HttpClient();
@@ -20,9 +18,7 @@ namespace EvlaTo.Data
             using var response = await client.GetAsync(requestUri);
             response.EnsureSuccessStatusCode();
             var pageContents = response.Content.ReadAsStringAsync().Result;
-            var ListaAnunciosSerialized = JsonSerializer.Deserialize<List<AnuncianteVw>>(pageContents);
-
-            return ListaAnunciosSerialized;
+            return JsonSerializer.Deserialize<List<AnuncianteVw>>(pageContents);
         }
     }
 }

@@ -11,8 +11,6 @@ namespace EvlaTo.Data
         /// </summary>
         public async Task<List<EventoVw>> ListaEventos()
         {
-            var ListaEventos = new List<EventoVw>();
-
             string requestUri = Servidor + "ListaEventos";
 
             using HttpClient client = new HttpClient();
@@ -20,9 +18,7 @@ namespace EvlaTo.Data
             using var response = await client.GetAsync(requestUri);
             response.EnsureSuccessStatusCode();
             var pageContents = response.Content.ReadAsStringAsync().Result;
-            var ListaEventosSerialized = JsonSerializer.Deserialize<List<EventoVw>>(pageContents);
-
-            return ListaEventosSerialized;
+            return JsonSerializer.Deserialize<List<EventoVw>>(pageContents);
         }
     }
 }

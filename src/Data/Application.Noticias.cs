@@ -6,13 +6,11 @@ namespace EvlaTo.Data
     internal partial class Application
     {
         /// <summary>
-        /// Any status code other than a success code throws HttpRequestException. The new List is
-        /// never returned; a JSON body of null yields null.
+        /// Any status code other than a success code throws HttpRequestException; a JSON body of
+        /// null yields null.
         /// </summary>
         public async Task<List<NoticiaVw>> ListaNoticias()
         {
-            var ListaNoticias = new List<NoticiaVw>();
-
             string requestUri = Servidor + "ListaNoticias";
 
             using HttpClient client = new HttpClient();
@@ -22,9 +20,7 @@ namespace EvlaTo.Data
             var pageContents = response.Content.ReadAsStringAsync().Result;
             // Matching is case-sensitive by default, so JSON property names must match the
             // property names exactly.
-            var ListaNoticiasSerialized = JsonSerializer.Deserialize<List<NoticiaVw>>(pageContents);
-
-            return ListaNoticiasSerialized;
+            return JsonSerializer.Deserialize<List<NoticiaVw>>(pageContents);
 
         }
     }

@@ -11,8 +11,6 @@ namespace EvlaTo.Data
         /// </summary>
         public async Task<PagePrograma> ListaProgramas()
         {
-            var ListaQuery = new PagePrograma();
-
             string requestUri = Servidor + "ListaProgramas";
 
             using HttpClient client = new HttpClient();
@@ -22,9 +20,7 @@ namespace EvlaTo.Data
             var pageContents = response.Content.ReadAsStringAsync().Result;
             // Case-sensitive property matching is used; DiaHoyId must fit in a byte or
             // deserialization throws.
-            var ListaQuerySerialized = JsonSerializer.Deserialize<PagePrograma>(pageContents);
-
-            return ListaQuerySerialized;
+            return JsonSerializer.Deserialize<PagePrograma>(pageContents);
         }
     }
 }

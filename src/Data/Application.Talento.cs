@@ -6,13 +6,10 @@ namespace EvlaTo.Data
     internal partial class Application
     {
         /// <summary>
-        /// Throws on any status code that is not a success code; the unused local list is never
-        /// returned.
+        /// Throws on any status code that is not a success code.
         /// </summary>
         public async Task<List<TalentoVw>> ListaTalento()
         {
-            var ListaTalento = new List<TalentoVw>();
-
             string requestUri = Servidor + "ListaTalento";
 
             using HttpClient client = new HttpClient();
@@ -23,9 +20,7 @@ namespace EvlaTo.Data
 
             // JSON names must match TalentoVw property names exactly; Fotografia is expected as a
             // base64 string.
-            var ListaTalentoSerialized = JsonSerializer.Deserialize<List<TalentoVw>>(pageContents);
-
-            return ListaTalentoSerialized;
+            return JsonSerializer.Deserialize<List<TalentoVw>>(pageContents);
         }
     }
 }
